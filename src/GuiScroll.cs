@@ -92,7 +92,7 @@ public class GuiScroll : MonoBehaviour {
 						{
 							PlayAudioSounds.Instance.playSound("Slider");
 							miCurScreen += 1;
-							if (mMainMenuObj._emSlider == MainMenuItemsManager.EmSlider.SkinSlider)
+							if (mMainMenuObj._emSlider == MainMenuItemsManager.eSlider.Gun)
 							{
 								GameDirector.Instance._ScreenChangedCount = miCurScreen;
 								mMainMenuObj.mSlide();
@@ -118,7 +118,7 @@ public class GuiScroll : MonoBehaviour {
 						{
 							PlayAudioSounds.Instance.playSound("Slider");
 							miCurScreen -= 1;
-							if (mMainMenuObj._emSlider == MainMenuItemsManager.EmSlider.SkinSlider)
+							if (mMainMenuObj._emSlider == MainMenuItemsManager.eSlider.Gun)
 							{
 								GameDirector.Instance._ScreenChangedCount = miCurScreen;
 								mMainMenuObj.mSlide();

@@ -18,6 +18,7 @@ public class LoadingScene : GUIItemsManager {
 	public Texture2D[] _LoadingImage;
 	private float mLoadDelay;
 	void Awake() {
+		mInstance=this;
 		mScrWidth=Screen.width;
 		mScrHeight=Screen.height;
 		mfRatio=mScrWidth/mScrHeight;

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MenuItemExitAnim : MonoBehaviour {
+
+	public Vector3 _EndPos;
+}

@@ -90,7 +90,7 @@ public class DailyBonusItemManager : GUIItemsManager
 	
 	void Update () {
 	
-		if(Input.GetKey(KeyCode.Escape)){
+		if(Input.GetKeyUp(KeyCode.Escape)){
 			_screenManager.LoadScreen("MainMenuItemsManager");
 			mAnimateBttn(mCurrentDay,false);
 			PlayAudioSounds.Instance.playSound("Button");

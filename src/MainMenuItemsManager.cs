@@ -559,13 +559,13 @@ public class MainMenuItemsManager : GUIItemsManager
 	}
 
 	/// <summary>
-	/// Music buttons are shown here from SoundEnable (the effects flag), and both are left enabled.
+	/// Music buttons are shown here from SoundEnable1 (the music flag), and both are left enabled.
 	/// </summary>
 	protected override void ManagerEntered()
 	{
 		base.ManagerEntered();
-		this.mMusicsOffButton.SetActive(!MainMenuItemsManager.SoundEnable);
-		this.mMusicsOnButton.SetActive(MainMenuItemsManager.SoundEnable);
+		this.mMusicsOffButton.SetActive(!MainMenuItemsManager.SoundEnable1);
+		this.mMusicsOnButton.SetActive(MainMenuItemsManager.SoundEnable1);
 		this.mMusicsOnButton.GetComponent<GUIItemButton>().setDisabled(false);
 		this.mMusicsOffButton.GetComponent<GUIItemButton>().setDisabled(false);
 	}

@@ -16,6 +16,7 @@ public abstract class GameTest
 	{
 		EngineLoop.Reset();
 		PlayerPrefs.DeleteAll();
+		sPlaceholders = 0;
 	}
 
 	protected static void Run(float seconds)
@@ -74,6 +75,12 @@ public abstract class GameTest
 		return (GUIItemButton)Blank(typeof(GUIItemButton), name, parent);
 	}
 
+	// A plain item, which DisableAllButtons leaves alone.
+	protected static GUIItem Item(string name, Transform parent)
+	{
+		return (GUIItem)Blank(typeof(GUIItem), name, parent);
+	}
+
 	// Gives every unset serialized field a blank placeholder: child objects with a small texture each at
 	// a place of its own, blank assets, arrays of 11 and empty strings.
 	protected static T Fill<T>(T component) where T : Component
@@ -110,9 +117,8 @@ public abstract class GameTest
 			go.transform.localScale = new Vector3(0.001f, 0.001f, 1);
 			go.AddComponent<GUITexture>();
 			go.AddComponent<GUIText>();
-			go.AddComponent<GUIItemButton>();
 			if (type == typeof(GameObject))
-				return go;
+				return go.AddComponent<GUIItemButton>().gameObject;
 			foreach (Component component in go.GetComponents<Component>())
 				if (type.IsInstanceOfType(component))
 					return component;

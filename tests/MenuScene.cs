@@ -61,6 +61,31 @@ public abstract class MenuTest : GameTest
 		return director;
 	}
 
+	// From the main page to the menu, as Play does once the daily bonus was seen; extra scenes join the list.
+	protected void OpenMenu(params GameObject[] scenes)
+	{
+		GameObject[] all = new GameObject[scenes.Length + 1];
+		all[0] = mMenuScene;
+		scenes.CopyTo(all, 1);
+		Director(all);
+		Run(0.1f);
+		GameDirector.Instance.LoadFromStart = true;
+		Click(GameObject.Find("PlayBtn").transform);
+		Run(0.3f);
+	}
+
+	// Drags the pointer sideways by dx pixels low on the screen, as on a slider, and lets it settle.
+	protected static void Drag(float dx)
+	{
+		Input.SetMousePosition(new Vector3(640, 72, 0));
+		Input.SetMouseButton(0, true);
+		EngineLoop.Step(Frame);
+		Input.SetMousePosition(new Vector3(640 + dx, 72, 0));
+		EngineLoop.Step(Frame);
+		Input.SetMouseButton(0, false);
+		Run(0.25f);
+	}
+
 	GameObject BuildMenuScene()
 	{
 		GameObject scene = Child("MainMenu", mPrefabs.transform);
@@ -95,8 +120,10 @@ public abstract class MenuTest : GameTest
 			"mMusicsOffButton=MusicsButtonOff", "SettingBtn=5_1_Setting_Button", "mColseSettingBtton=CloseSettingPopUp",
 			"AddRemoveBtn=5_2_RemoveAds_Button", "_OptOutOn=OptOutOn", "_OptOutOff=OptOutOff", "AddCoinBtn=1_1_Coins_AddButton",
 			"BackBtn=BackBtnBg");
-		foreach (string name in new[] { "1_1_Video_BG", "BuyMagazineBtn1", "BuyCoinBtn4Bg", "5_3_GameCenter_Button", "PrivacyPolicy", "Ok", "CloseBuyCoinPupUp" })
-			Button(name, menu.transform);
+		foreach (string name in new[] { "1_1_Video_BG", "BuyMagazineBtn1", "BuyCoinBtn4Bg", "5_3_GameCenter_Button", "PrivacyPolicy", "CloseBuyCoinPupUp" })
+			Item(name, menu.transform);
+		menu.mSliderForGun.transform.position = new Vector3(0, 0.55f, 0);
+		menu.mSliderForEnvornment.transform.position = new Vector3(0, -0.45f, 0);
 		menu._DotsColor = new[] { new Color(0.2f, 0.2f, 0.2f, 1), Color.white };
 		foreach (GameObject popUp in new[] { menu.mPurchasePopUp, menu.mBuyMagazinePopUp, menu.mSettingPopUp, menu.mBuyCoinsPopUp,
 			menu.mSliderForGun, menu.mSliderForEnvornment, menu.mLowBalanceMsgPopUp, menu._GunsTitle, menu._EnvTitle })
@@ -111,9 +138,13 @@ public abstract class MenuTest : GameTest
 		{
 			GuiScroll scroll = Fill(slider.AddComponent<GuiScroll>());
 			Set(scroll, "_TotalScreen", 4f);
-			Set(scroll, "_Speed", 10f);
+			Set(scroll, "_Speed", 50f);
 		}
-		menu._Obj = Fill(menu.mLowBalanceMsgPopUp.AddComponent<CustomLowBalancePopup>());
+		CustomLowBalancePopup lowBalance = menu.mLowBalanceMsgPopUp.AddComponent<CustomLowBalancePopup>();
+		lowBalance.YesBtn = menu.LowBalanceMsgYesBtn;
+		lowBalance.NoBtn = menu.LowBalanceMsgNoBtn;
+		lowBalance.OkBtn = Button("Ok", menu.transform);
+		menu._Obj = Fill(lowBalance);
 		menu._LoadingPlayAreaObj = Fill(menu._LoadingScreenForPlayArea.AddComponent<LoadingPlayAreaBar>());
 		menu._LoadingPlayAreaObj._MainMenuObj = menu;
 		CoinStoreDataSetter store = menu.mBuyCoinsPopUp.AddComponent<CoinStoreDataSetter>();

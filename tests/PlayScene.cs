@@ -11,11 +11,11 @@ public abstract class PlayTest : MenuTest
 	protected PlayTest()
 	{
 		mLevels = new GameObject("LevelManager").AddComponent<LevelManager>();
-		mLevels._level = new[] { Level("One", 8, 3, 1), Level("Two", 9, 4, 2) };
+		mLevels._level = new[] { Level("One", 40, 1, 1), Level("Two", 8, 3, 1) };
 		mPlayScene = BuildPlayScene();
 	}
 
-	static Level Level(string name, float speed, int animals, int levelUpLimit)
+	protected static Level Level(string name, float speed, int animals, int levelUpLimit)
 	{
 		return new Level { _levelName = name, _target = new GameObject[1], _targetCreationPoint = new[] { 0f }, _targetSpeed = new[] { speed },
 			_misHitLimit = 3, _levelUpLimit = levelUpLimit, _NumberofDuck = animals, _DuckCost = 10 };
@@ -36,15 +36,38 @@ public abstract class PlayTest : MenuTest
 	protected static DuckBaseClass[] Animals { get { return DucksManager.Instance.GetComponentsInChildren<DuckBaseClass>(); } }
 	protected static T PopUp<T>() where T : Object { return Object.FindObjectOfType<T>(); }
 
-	protected static void Fire() { Click(Hud.mFireWeaponButton.transform); }
+	protected static WeaponBaseClass Rifle { get { return Weapons.GetComponentInChildren<WeaponBaseClass>(); } }
+	protected static int Coins { get { return GameDataManager._instances.GetTotalCoins(); } }
 
-	// Frames until an animal walks through the middle, where the weapon camera looks.
+	// Clicks the fire button and waits out its firing frequency.
+	protected static void Fire(int shots = 1)
+	{
+		for (int i = 0; i < shots; i++)
+		{
+			Click(Hud.mFireWeaponButton.transform);
+			Run(0.3f);
+		}
+	}
+
+	// Clicks the item of that name on a screen or popup.
+	protected static void Press(Component screen, string name)
+	{
+		foreach (GUIItem item in screen.GetComponentsInChildren<GUIItem>())
+			if (item.name == name)
+			{
+				Click(item);
+				return;
+			}
+		throw new System.ArgumentException(name);
+	}
+
+	// Frames until a live animal walks in front of the weapon camera.
 	protected static NormalDuck AnimalInFront()
 	{
 		for (int frame = 0; frame < 2000; frame++)
 		{
 			foreach (NormalDuck animal in DucksManager.Instance.GetComponentsInChildren<NormalDuck>())
-				if (animal.tag == "Animals" && Mathf.Abs(animal.transform.position.x) < 3)
+				if (animal.tag == "Animals" && Mathf.Abs(animal.transform.position.x - WeaponCamera.position.x) < 3)
 					return animal;
 			EngineLoop.Step(Frame);
 		}
@@ -156,7 +179,7 @@ public abstract class PlayTest : MenuTest
 		GameObject head = Child("Head", node.transform);
 		head.tag = "Head";
 		head.transform.localPosition = new Vector3(0, 4, 0);
-		head.AddComponent<BoxCollider>().size = new Vector3(1, 2, 2);
+		head.AddComponent<BoxCollider>().size = new Vector3(1, 2, 6);
 		deer.mYxies = new[] { 100f, 110f, 120f, 130f, 140f, 150f };
 		deer.mDuckCreateBoundXaxis = 268.72f;
 		deer.mDuckCollider = body;

@@ -57,9 +57,13 @@ public class BuyMagazineGUIItemManagerScript : GUIItemsManager
 		base.OnSelectedEvent (item);
 		//Magazine Buttons		
 		for (int i=1; i<5; i++) {			
-			// Button 1 leaves the price at its current value, 0 at first, so it always passes the
-			// balance check; its real reward comes from the video ad request below.
+			// Button 1 costs nothing and adds nothing here, so it always passes the balance check;
+			// its reward comes from the video ad request below.
 			if (item.name=="BuyMagazineBtn" + i) {
+				if (i == 1) {
+					SelectedMagazinePrice = 0;
+					NoOfMagazine = 0;
+				}
 				if (i == 2) {
 					SelectedMagazinePrice = 2000;
 					NoOfMagazine = 10;

@@ -85,8 +85,7 @@ public class GameReviveGUIScript : GUIItemsManager
 			// Tells the coin popup to reopen revive when it closes.
 			GamePlayScene.mInstance.iNextSceenToLoad = 2 ;
 		}
-		// The back key also matches the NoBtn branch above, so both branches run for it.
-		if (item.name == "LowBalanceNoBtn" || item.name == "backKeySelected" ){
+		if (item.name == "LowBalanceNoBtn" ){
 			DisableReviveItems ( false ) ;
 			_screenManager.closeCurrentItemsManager();
 			GameDirector.Instance.resumeTheGame();

@@ -1,6 +1,7 @@
 // The gameplay scene as the game holds it, for the gameplay jobs' tests: LevelManager beside the scenes,
 // and the "GamePlay" scene with its HUD, popups, weapons, animals and alpha layer. The game reaches it
 // from the menu through GameDirector.replaceScene, as a Play does.
+using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class PlayTest : MenuTest
@@ -61,14 +62,19 @@ public abstract class PlayTest : MenuTest
 		throw new System.ArgumentException(name);
 	}
 
-	// Frames until a live animal walks in front of the weapon camera.
+	// Frames until a live animal will be in front of the weapon camera on the next frame, when a click fires.
 	protected static NormalDuck AnimalInFront()
 	{
+		Dictionary<NormalDuck, float> before = new Dictionary<NormalDuck, float>();
 		for (int frame = 0; frame < 2000; frame++)
 		{
 			foreach (NormalDuck animal in DucksManager.Instance.GetComponentsInChildren<NormalDuck>())
-				if (animal.tag == "Animals" && Mathf.Abs(animal.transform.position.x - WeaponCamera.position.x) < 3)
+			{
+				float x = animal.transform.position.x, last;
+				if (animal.tag == "Animals" && before.TryGetValue(animal, out last) && Mathf.Abs(2 * x - last - WeaponCamera.position.x) < 2.5f)
 					return animal;
+				before[animal] = x;
+			}
 			EngineLoop.Step(Frame);
 		}
 		return null;

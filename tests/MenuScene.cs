@@ -101,7 +101,10 @@ public abstract class MenuTest : GameTest
 		bonus._DayWiseBonus = new[] { 100, 200, 300, 400, 500, 600 };
 		bonus._DayBttnTexture = new GUIItemButton[6];
 		for (int i = 0; i < 6; i++)
+		{
 			bonus._DayBttnTexture[i] = Button("Day" + (i + 1) + "Bg", bonus.transform);
+			bonus._DayBttnTexture[i].transform.localScale = new Vector3(0.2f, 0.24f, 1);
+		}
 		Fill(bonus);
 		Button("No", bonus.transform);
 		Add<MainMenuScreenManager>("MainMenuScreenManager", scene.transform).mArrScreens =

@@ -135,6 +135,9 @@ public class MenuTests : MenuTest
 		Click(GameObject.Find("1_1_Video_BG").transform);
 		Assert.Equal(2100, Coins);
 		Assert.Equal("2100", Menu._TotalCoin.text);
+		Platform.PurchasesSucceed = true;
+		Click(GameObject.Find("BuyCoinBtn2Bg").transform);
+		Assert.Equal("5100", Menu._TotalCoin.text);
 	}
 
 	[Fact]

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { R = 114, Space = 32, Escape = 27, Mouse0 = 323, Mouse1, Mouse2 }
+	public enum KeyCode { R = 114, Space = 32, Escape = 27, Mouse0 = 323 }
 
 	public static class Input
 	{
@@ -13,7 +13,8 @@ namespace UnityEngine
 		static Vector3 sMouseDelta;
 
 		public static Vector3 mousePosition { get; private set; }
-		public static int touchCount { get; private set; }
+		// This host has no touch screen.
+		public static int touchCount { get { return 0; } }
 		public static Vector3 acceleration { get; private set; }
 
 		public static bool GetKey(KeyCode key) { return sHeld.Contains(key); }
@@ -38,7 +39,6 @@ namespace UnityEngine
 
 		public static void SetMouseButton(int button, bool pressed) { SetKey(KeyCode.Mouse0 + button, pressed); }
 		public static void SetMousePosition(Vector3 position) { mousePosition = position; }
-		public static void SetTouchCount(int count) { touchCount = count; }
 		public static void SetAcceleration(Vector3 tilt) { acceleration = tilt; }
 
 		internal static void beginFrame() { sMouseDelta = mousePosition - sMouseLastFrame; }
@@ -54,7 +54,6 @@ namespace UnityEngine
 			sHeld.Clear();
 			sHeldLastFrame.Clear();
 			mousePosition = sMouseLastFrame = sMouseDelta = acceleration = Vector3.zero;
-			touchCount = 0;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (not Unity's code): keys, pointer, touches and tilt, set by the host.
+// Stand-in for the Unity engine (not Unity's code): keys, pointer and tilt, set by the host (no touch screen).
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -182,11 +182,6 @@ public abstract class MenuTest : GameTest
 		owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(owner, value);
 	}
 
-	protected static T Get<T>(object owner, string field)
-	{
-		return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-	}
-
 	protected static MainMenuItemsManager Menu { get { return MainMenuItemsManager.Instance; } }
 
 	protected static GameObject Clone(string name) { return GameObject.Find(name + "(Clone)"); }

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Plays the game's clips, found by name in _Clips: effects once while IsSoundEnable is 1, and one
-/// looped music while IsMusicEnable is 1. A name with no clip does nothing.
+/// looped music while IsMusicEnable is 1 or not yet saved, the first run's default. A name with no
+/// clip does nothing.
 /// </summary>
 public class PlayAudioSounds : MonoBehaviour {
 
@@ -41,7 +42,7 @@ public class PlayAudioSounds : MonoBehaviour {
 	/// </summary>
 	public void toggleBgMusic()
 	{
-		if(PlayerPrefs.GetInt("IsMusicEnable") == 1)
+		if(PlayerPrefs.GetInt("IsMusicEnable", 1) == 1)
 			mAudioSource.Play();
 		else
 			mAudioSource.Stop();

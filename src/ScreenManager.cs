@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Loads one screen at a time from its list of screen prefabs, found by name, and keeps the screen
-/// it loaded even after a popup moves itself out from under it.
+/// it loaded even after a popup moves itself out from under it, or while that screen exits, until
+/// the next LoadScreen replaces it.
 /// </summary>
 public class ScreenManager : MonoBehaviour {
 
@@ -34,7 +35,6 @@ public class ScreenManager : MonoBehaviour {
 		{
 			mcurGUIItemsManager.exitItemsManager();
 		}
-		mcurGUIItemsManager = null;
 	}
 
 	public void closeScreenManager()

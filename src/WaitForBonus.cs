@@ -128,6 +128,7 @@ public class WaitForBonus : MonoBehaviour
 	{
 		
 		if(mReSetDay){
+			mReSetDay = false;
 			_RemainingTime =0;
 			_PreviousRemainingTime = 0;
 			_TimerActive = true;

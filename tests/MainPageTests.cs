@@ -15,8 +15,9 @@ public class MainPageTests : MenuTest
 	{
 		Director(mMenuScene);
 		Run(0.1f);
+		Assert.True(Playing("BgMusic"));
 		Assert.NotNull(Clone("MainPageItemsManager"));
-		Assert.Equal(new[] { 1, 1, 1 }, new[] { "IsFirstTime", "IsSoundEnable", "IsMusicEnable" }.Select(PlayerPrefs.GetInt));
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { "IsFirstTime", "IsSoundEnable", "IsMusicEnable" }.Select(k => PlayerPrefs.GetInt(k)));
 		Assert.Equal(new[] { "Session_FirstMainMenu_Success", "Session_MainMenu_Success" }, Events());
 		Click(GameObject.Find("PlayBtn").transform);
 		Assert.NotNull(Clone("DailyBonusItemManager"));
@@ -85,5 +86,23 @@ public class MainPageTests : MenuTest
 		Run(0.1f);
 		Assert.Equal(0, PlayerPrefs.GetInt("Day"));
 		Assert.True(GameDirector.Instance._BonusStatus);
+	}
+
+	[Fact]
+	public void AGiftCollectedAfterAStreakResetWaitsItsHour()
+	{
+		PlayerPrefs.SetString("TimeBefore", (System.DateTime.Now.Ticks - System.TimeSpan.TicksPerDay * 3).ToString());
+		Director(mMenuScene);
+		Run(0.1f);
+		Click(GameObject.Find("PlayBtn").transform);
+		Run(0.3f);
+		Click(GameObject.Find("Day1Bg").transform);
+		Assert.InRange(GameObject.Find("BonusTimer").GetComponent<WaitForBonus>().TimeRemaining(), 3599, 3600);
+		Run(0.3f);
+		PlayerPrefs.SetString("TimeBefore", (System.DateTime.Now.Ticks - System.TimeSpan.TicksPerMinute).ToString());
+		Relaunch();
+		Run(0.1f);
+		Click(GameObject.Find("PlayBtn").transform);
+		Assert.NotNull(Clone("MainMenuItemsManager"));
 	}
 }

@@ -44,6 +44,19 @@ public class PopUpTests : PlayTest
 	}
 
 	[Fact]
+	public void BackKeyTwiceInAPauseResumesOnce()
+	{
+		Play();
+		PressEscape();
+		Run(0.3f);
+		PressEscape();
+		PressEscape();
+		Run(0.3f);
+		Assert.Null(PopUp<GamePausedItemsManager>());
+		Assert.True(DucksManager.Instance.enabled);
+	}
+
+	[Fact]
 	public void ReviveCostsMoreEachTimeOrLeadsToTheCoinStoreOrGameOver()
 	{
 		PlayerPrefs.SetInt("NoOfMagazine_1", 3);

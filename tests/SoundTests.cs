@@ -12,18 +12,19 @@ public class SoundTests : GameTest
 		AudioSource music = sounds.GetComponent<AudioSource>();
 		sounds.playSound("Button");
 		sounds.playBgMusic("BgMusic");
-		Assert.Empty(EngineLoop.SoundsPlayed);
+		// Unsaved, the music setting counts as on, as the first run writes it; effects stay off.
+		Assert.Equal(new[] { "BgMusic" }, EngineLoop.SoundsPlayed);
+		Assert.True(music.isPlaying && music.loop && music.clip.name == "BgMusic");
+		PlayerPrefs.SetInt("IsMusicEnable", 0);
+		sounds.toggleBgMusic();
 		Assert.False(music.isPlaying);
 		PlayerPrefs.SetInt("IsSoundEnable", 1);
 		PlayerPrefs.SetInt("IsMusicEnable", 1);
 		sounds.playSound("Button");
 		sounds.playSound("Nothing");
-		Assert.Equal(new[] { "Button" }, EngineLoop.SoundsPlayed);
+		Assert.Equal(new[] { "BgMusic", "Button" }, EngineLoop.SoundsPlayed);
 		sounds.toggleBgMusic();
 		sounds.playBgMusic("Nothing");
-		Assert.True(music.isPlaying && music.loop && music.clip.name == "BgMusic");
-		PlayerPrefs.SetInt("IsMusicEnable", 0);
-		sounds.toggleBgMusic();
-		Assert.False(music.isPlaying);
+		Assert.True(music.isPlaying && music.clip.name == "BgMusic");
 	}
 }

@@ -33,7 +33,8 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return sValues.ContainsKey(key); }
 		public static void DeleteAll() { sValues.Clear(); }
 
-		public static int GetInt(string key) { return sValues.TryGetValue(key, out object v) && v is int i ? i : 0; }
+		public static int GetInt(string key) { return GetInt(key, 0); }
+		public static int GetInt(string key, int defaultValue) { return sValues.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 		public static float GetFloat(string key) { return sValues.TryGetValue(key, out object v) && v is float f ? f : 0f; }
 		public static string GetString(string key) { return sValues.TryGetValue(key, out object v) && v is string s ? s : ""; }
 

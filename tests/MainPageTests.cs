@@ -47,11 +47,11 @@ public class MainPageTests : MenuTest
 		Click(GameObject.Find("PlayBtn").transform);
 		Run(0.3f);
 		DailyBonusItemManager bonus = DailyBonusItemManager.FindObjectOfType<DailyBonusItemManager>();
-		int coins = GameDataManager._instances.GetTotalCoins();
+		int coins = Coins;
 		Click(GameObject.Find("Day2Bg").transform);
-		Assert.Equal(coins, GameDataManager._instances.GetTotalCoins());
+		Assert.Equal(coins, Coins);
 		Click(GameObject.Find("Day1Bg").transform);
-		Assert.Equal(coins + 100, GameDataManager._instances.GetTotalCoins());
+		Assert.Equal(coins + 100, Coins);
 		Assert.Same(bonus._StatesOfBonus[0], bonus._DayCrossTexture[0].texture);
 		Assert.Equal(1, PlayerPrefs.GetInt("Day"));
 		Assert.False(GameDirector.Instance._BonusStatus);
@@ -75,11 +75,11 @@ public class MainPageTests : MenuTest
 		Assert.Equal(new[] { false, false, true, false }, bonus._DayBttnTexture.Take(4).Select(b => b.isEnabled()));
 		Assert.Same(bonus._StatesOfBonus[0], bonus._DayCrossTexture[1].texture);
 		Assert.NotSame(bonus._StatesOfBonus[0], bonus._DayCrossTexture[2].texture);
-		int coins = GameDataManager._instances.GetTotalCoins();
+		int coins = Coins;
 		PressEscape();
 		Run(0.3f);
 		Assert.NotNull(Clone("MainMenuItemsManager"));
-		Assert.Equal(coins, GameDataManager._instances.GetTotalCoins());
+		Assert.Equal(coins, Coins);
 
 		PlayerPrefs.SetString("TimeBefore", (System.DateTime.Now.Ticks - System.TimeSpan.TicksPerDay * 3).ToString());
 		Relaunch();

@@ -186,6 +186,8 @@ public abstract class MenuTest : GameTest
 
 	protected static GameObject Clone(string name) { return GameObject.Find(name + "(Clone)"); }
 
+	protected static int Coins { get { return GameDataManager._instances.GetTotalCoins(); } }
+
 	protected static bool Playing(string clip)
 	{
 		AudioSource music = PlayAudioSounds.Instance.GetComponent<AudioSource>();

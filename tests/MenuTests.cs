@@ -7,8 +7,6 @@ public class MenuTests : MenuTest
 {
 	static float Y(GameObject popUp) { return popUp.transform.position.y; }
 
-	static int Coins { get { return GameDataManager._instances.GetTotalCoins(); } }
-
 	[Fact]
 	public void GunSliderPagesToALockedGunWhichBuyUnlocksOrShowsLowBalance()
 	{
@@ -67,7 +65,7 @@ public class MenuTests : MenuTest
 		Run(2.5f);
 		Assert.Equal(0, PlayerPrefs.GetInt("WeaponToLoad"));
 		Assert.True(Playing("EnvornmentMusic2"));
-		Assert.NotNull(GameObject.Find("GamePlay(Clone)"));
+		Assert.NotNull(Clone("GamePlay"));
 	}
 
 	[Fact]

@@ -38,7 +38,6 @@ public abstract class PlayTest : MenuTest
 	protected static T PopUp<T>() where T : Object { return Object.FindObjectOfType<T>(); }
 
 	protected static WeaponBaseClass Rifle { get { return Weapons.GetComponentInChildren<WeaponBaseClass>(); } }
-	protected static int Coins { get { return GameDataManager._instances.GetTotalCoins(); } }
 
 	// Clicks the fire button and waits out its firing frequency.
 	protected static void Fire(int shots = 1)

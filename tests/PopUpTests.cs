@@ -4,8 +4,6 @@ using Xunit;
 // Jobs 15 to 18: pause, revive, game over and the in-game shops.
 public class PopUpTests : PlayTest
 {
-	static GameObject Scene(string name) { return GameObject.Find(name + "(Clone)"); }
-
 	// Misses until the miss limit, which opens the revive popup 0.7 s after the pause.
 	static GameReviveGUIScript MissUntilRevive()
 	{
@@ -31,16 +29,16 @@ public class PopUpTests : PlayTest
 		Assert.True(DucksManager.Instance.enabled);
 		PressEscape();
 		Run(0.3f);
-		GameObject scene = Scene("GamePlay");
+		GameObject scene = Clone("GamePlay");
 		Press(PopUp<GamePausedItemsManager>(), "RestartButton");
 		Run(0.3f);
-		Assert.True(scene == null && Scene("GamePlay") != null);
+		Assert.True(scene == null && Clone("GamePlay") != null);
 		Run(0.6f);
 		Press(Hud, "PauseButton");
 		Run(0.3f);
 		Press(PopUp<GamePausedItemsManager>(), "MenuButton");
 		Run(0.3f);
-		Assert.NotNull(Scene("MainMenu"));
+		Assert.NotNull(Clone("MainMenu"));
 	}
 
 	[Fact]
@@ -121,7 +119,7 @@ public class PopUpTests : PlayTest
 		Assert.Equal(new[] { "1", "1", "100" }, new[] { over.mDucksKilledText.text, over.mBestKillText.text, over._BonusCoinForHeadSot.text });
 		Assert.Equal(1, GameDataManager._instances.GetBestKill());
 		Assert.Equal(coins + 100, Coins);
-		GameObject playScene = Scene("GamePlay");
+		GameObject playScene = Clone("GamePlay");
 		HudLayerItemsManager hud = Hud;
 		Renderer background = GameObject.Find("BackGround").GetComponent<Renderer>();
 		Press(over, button);
@@ -132,7 +130,7 @@ public class PopUpTests : PlayTest
 		if (button == "RestartButton")
 			Assert.True(background.material == over.BgMaterial[0] && hud.mLifeCollection[0].texture == hud.mTypeOfLife[1]);
 		Run(0.3f);
-		Assert.True(playScene == null && Scene(scene) != null);
+		Assert.True(playScene == null && Clone(scene) != null);
 	}
 
 	[Fact]

@@ -7,16 +7,12 @@ public class SceneSwitchTests : PlayTest
 	[Fact]
 	public void ReplaceScenePausesTheOldBuildsTheNextThenSwapsThem()
 	{
-		Director(mMenuScene, mPlayScene);
-		Run(0.1f);
-		GameDirector.Instance.LoadFromStart = true;
-		Click(GameObject.Find("PlayBtn").transform);
-		Run(0.3f);
-		GameObject menuScene = GameObject.Find("MainMenu(Clone)");
+		OpenMenu(mPlayScene);
+		GameObject menuScene = Clone("MainMenu");
 		GameDirector.Instance.replaceScene("GamePlay");
 		Assert.False(Menu._StartBttn.isEnabled());
 		EngineLoop.Step(Frame);
-		GamePlayScene play = GameObject.Find("GamePlay(Clone)").GetComponent<GamePlayScene>();
+		GamePlayScene play = Clone("GamePlay").GetComponent<GamePlayScene>();
 		Assert.False(play.mDucksManager.enabled);
 		Assert.True(menuScene != null);
 		EngineLoop.Step(Frame);

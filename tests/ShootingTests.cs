@@ -38,7 +38,7 @@ public class ShootingTests : PlayTest
 		Fire();
 		Assert.Equal(1, Weapons.NoOfBulletMised);
 		Assert.Same(Hud.mTypeOfLife[0], Hud.mLifeCollection[0].texture);
-		Assert.NotNull(GameObject.Find("MissMessage(Clone)"));
+		Assert.NotNull(Clone("MissMessage"));
 	}
 
 	[Fact]

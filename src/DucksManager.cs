@@ -179,7 +179,7 @@ public class DucksManager : MonoBehaviour
         GameObject normalDuck = mArrNormalDucksPool[0] as GameObject;
         normalDuck.transform.GetChild(0).gameObject.GetComponent<Animation>().Play(LevelManager._instances._sCurrentAnimationType);
         // Layer 9 makes the animal active, and returnNormalDuckToPool sets layer 15 when it goes
-        // back. The parent, its first child and a grandchild all change together.
+        // back. The parent, its first child and that child's first child all change together.
         normalDuck.layer = 9;
         normalDuck.transform.GetChild(0).gameObject.layer = 9;
         normalDuck.transform.GetChild(0).GetChild(0).gameObject.layer = 9;
@@ -201,7 +201,7 @@ public class DucksManager : MonoBehaviour
         normalDuck.transform.rotation = Quaternion.Euler(0f,0f,0f);
         normalDuck.layer = 15;
         normalDuck.transform.GetChild(0).gameObject.layer = 15;
-        normalDuck.transform.GetChild(0).GetChild(1).gameObject.layer = 15;
+        normalDuck.transform.GetChild(0).GetChild(0).gameObject.layer = 15;
 
 
         // Returning an animal starts a replacement right away while the level's kill limit is not

@@ -205,8 +205,8 @@ public class GuiScroll : MonoBehaviour {
 		mbIsMove = true;
 		mfTimeCount = 0;
 		// Speed scales with drag length, so a 0.1 unit drag with _Speed 10 finishes in one second;
-		// a zero-length drag gives speed zero and never settles.
-		mfSetSpeed = _Speed * Mathf.Abs (mfDiff);
+		// drags shorter than miMaxDistance, a tap among them, snap back as one of miMaxDistance.
+		mfSetSpeed = _Speed * Mathf.Max (Mathf.Abs (mfDiff), miMaxDistance);
 
 	}
 

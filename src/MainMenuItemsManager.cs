@@ -383,8 +383,8 @@ public class MainMenuItemsManager : GUIItemsManager
 				this.newMousePos = Input.mousePosition.x / this.mfWidth;
 				this.SettingScale.transform.position = new Vector3(this.newMousePos, this.SettingScale.transform.position.y, this.SettingScale.transform.position.z);
 			}
-			// The bar is clamped to the two limit images after any move. Clamping copies the whole
-			// limit position, including y and z.
+			// The bar is clamped to the two limit images after any move, and the saved value follows
+			// it. Clamping copies the whole limit position, including y and z.
 			if (this.SettingScale.transform.position.x >= this._RightLimitImg.transform.position.x)
 			{
 				this.SettingScale.transform.position = this._RightLimitImg.transform.position;
@@ -393,6 +393,7 @@ public class MainMenuItemsManager : GUIItemsManager
 			{
 				this.SettingScale.transform.position = this._LeftLimitImg.transform.position;
 			}
+			this.newMousePos = this.SettingScale.transform.position.x;
 		}
 	}
 
@@ -424,10 +425,10 @@ public class MainMenuItemsManager : GUIItemsManager
 		{
 			// Virtual buttons are laid out in blocks of four per gun. For gun 2 the block starts
 			// at index 4. The block for the current gun is jumped over and stays enabled, while
-			// every other button is disabled.
+			// every other button is disabled; the loop's own step makes the fourth.
 			if (k == 4 * (this.mCurrentSelectedGun - 1))
 			{
-				k += 4;
+				k += 3;
 			}
 			else
 			{

@@ -58,12 +58,14 @@ public class MainMenuScene : SceneBase
 			GUIItem menuButtonItem = BackBtn.AddComponent <GUIItem> ();
 			BackBtn.name = "backKeySelected";
 			MainMenuItemsManager.Instance.OnSelectedEvent (menuButtonItem);			
+			Destroy (BackBtn);
 		}	
 		if (MainPageItemsManager.Instance != null) {
 			GameObject BackBtn = new GameObject ();
 			GUIItem menuButtonItem = BackBtn.AddComponent <GUIItem> ();
 			BackBtn.name = "backKeySelected";
 			MainPageItemsManager.Instance.OnSelectedEvent (menuButtonItem);
+			Destroy (BackBtn);
 		}
 	}
 }

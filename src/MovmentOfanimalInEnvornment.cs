@@ -23,7 +23,7 @@ public class MovmentOfanimalInEnvornment : MonoBehaviour {
 			if(mMyTransform.localPosition.x <= _StartPoint.x)
 			{
 				_emDirection = eDirection.LeftToRight;
-				mMyTransform.RotateAround(mMyTransform.position, Vector3.up, mMyTransform.rotation.y + 180);
+				mMyTransform.RotateAround(mMyTransform.position, Vector3.up, 180);
 			}
 		}
 		else
@@ -32,7 +32,7 @@ public class MovmentOfanimalInEnvornment : MonoBehaviour {
 			if(mMyTransform.localPosition.x >= _EndPoint.x)
 			{
 				_emDirection = eDirection.RightToLeft;
-				mMyTransform.RotateAround(mMyTransform.position, Vector3.up, mMyTransform.rotation.y+180);
+				mMyTransform.RotateAround(mMyTransform.position, Vector3.up, 180);
 			}
 		}
 	}

@@ -29,4 +29,10 @@ public class OnScreenObjectTracker : MonoBehaviour {
 		foreach(GUITexture marker in mTrackers.Values)
 			marker.enabled = false;
 	}
+
+	public void showAllTrackers()
+	{
+		foreach(GUITexture marker in mTrackers.Values)
+			marker.enabled = true;
+	}
 }

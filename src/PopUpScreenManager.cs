@@ -57,6 +57,7 @@ public class PopUpScreenManager : ScreenManager
 		GUIItem menuButtonItem = BackBtn.AddComponent <GUIItem> ();
 		BackBtn.name = "backKeySelected";
 		mcurGUIItemsManager.OnSelectedEvent( menuButtonItem) ;
+		Destroy(BackBtn);
 	}
 
 }

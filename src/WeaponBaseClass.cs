@@ -46,8 +46,8 @@ public class WeaponBaseClass : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Climbs parents until a node named duck_animation. PopUpAlphaLayer and BackGround hits return
-	/// themselves. Running past the root throws, and the exception is caught and logged.
+	/// Climbs parents until a node named duck_animation, or the root when there is none. PopUpAlphaLayer
+	/// and BackGround hits return themselves.
 	/// </summary>
 	public Transform GetAnimalNode(Transform pHitTrans)
 	{
@@ -55,7 +55,7 @@ public class WeaponBaseClass : MonoBehaviour
 		{
 			if(pHitTrans.name.CompareTo("PopUpAlphaLayer")!=0 &&pHitTrans.name.CompareTo("BackGround")!=0)
 			{
-				while(pHitTrans.name.CompareTo("duck_animation")!=0)
+				while(pHitTrans.parent!=null && pHitTrans.name.CompareTo("duck_animation")!=0)
 				 	pHitTrans=pHitTrans.parent;
 			}
 		}

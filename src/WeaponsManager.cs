@@ -183,6 +183,7 @@ public class WeaponsManager : MonoBehaviour
 				Destroy(mParticalEffectForMissedShot);
 			}
 			mParticalEffectForMissedShot = Instantiate(_MisedFireParticalEffect,BullectHitPoint,Quaternion.identity) as GameObject;
+			CancelInvoke("DestroyMisedParticalEffect");
 			Invoke("DestroyMisedParticalEffect",0.5f);
 			HudLayerItemsManager.mInstance.Mised();
 		}

@@ -58,6 +58,7 @@ public class DecorationTests : MenuTest
 		Run(16);
 		Assert.InRange(animal.transform.localPosition.x, -8, -7.9f);
 		Assert.True(animal.transform.forward.z > 0.99f);
+		Assert.Equal(0, animal.transform.forward.x, 3);
 		Assert.Equal(new Vector2(1, 2), new Vector2(animal.transform.localPosition.y, animal.transform.localPosition.z));
 	}
 }

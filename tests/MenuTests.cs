@@ -14,6 +14,7 @@ public class MenuTests : MenuTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Gun_1Enabled") * PlayerPrefs.GetInt("Envornment_1Enabled"));
 		Assert.True(Menu._StartBttn.isEnabled() && !Menu._UnLockBttn.isEnabled());
 		Assert.Equal(Color.white, Menu._Dots[0].color);
+		Assert.Equal(new[] { true, true, true, true, false }, Menu._SliderVartualBtn.Take(5).Select(button => button.isEnabled()));
 		Drag(-200);
 		Assert.True(!Menu._StartBttn.isEnabled() && Menu._UnLockBttn.isEnabled());
 		Assert.Equal(new[] { Menu._DotsColor[0], Color.white }, Menu._Dots.Take(2).Select(dot => dot.color));
@@ -188,19 +189,19 @@ public class MenuTests : MenuTest
 		Click(Menu.SettingBtn);
 		Run(0.3f);
 		Input.SetMouseButton(0, true);
-		foreach (float x in new[] { 0.5f, 0.9f, 0.6f })
+		foreach (float x in new[] { 0.5f, 0.6f, 0.1f, 0.9f })
 		{
 			Input.SetMousePosition(new Vector3(x * 1280, 0.25f * 720, 0));
 			EngineLoop.Step(Frame);
-			Assert.Equal(System.Math.Min(x, 0.8f), Menu.SettingScale.transform.position.x, 3);
+			Assert.Equal(Mathf.Clamp(x, 0.2f, 0.8f), Menu.SettingScale.transform.position.x, 3);
 		}
 		Input.SetMouseButton(0, false);
 		EngineLoop.Step(Frame);
 		Menu.mColseSettingBtton.transform.position = new Vector3(0.9f, 0.9f, 0);
 		Click(Menu.mColseSettingBtton);
-		Assert.Equal(0.6f, PlayerPrefs.GetFloat("AccelerationBarXaxis"), 3);
+		Assert.Equal(0.8f, PlayerPrefs.GetFloat("AccelerationBarXaxis"), 3);
 		GunLevels._instances.SetAccrationSpeed();
-		Assert.Equal(150, GunLevels._instances._currentGunMovement, 3);
+		Assert.Equal(200, GunLevels._instances._currentGunMovement, 3);
 	}
 
 	[Fact]

@@ -27,6 +27,7 @@ public class ShootingTests : PlayTest
 		Assert.True(skin.color.a < 1);
 		Run(1.2f);
 		Assert.Contains(deer.transform.parent.gameObject, DucksManager.Instance.mArrNormalDucksPool.Cast<GameObject>());
+		Assert.Equal(15, deer.transform.GetChild(0).gameObject.layer);
 
 		WeaponCamera.position = new Vector3(7, -50, 0);
 		AnimalInFront();
@@ -34,7 +35,9 @@ public class ShootingTests : PlayTest
 		Assert.Equal(coins + 100, Coins);
 		Assert.Equal(1, GameDirector.Instance._TotalHeadShoot);
 
+		// A hit on scenery that is no animal is a miss.
 		WeaponCamera.position = new Vector3(0, 100, 0);
+		new GameObject("Tree").AddComponent<BoxCollider>().transform.position = new Vector3(0, 100, 50);
 		Fire();
 		Assert.Equal(1, Weapons.NoOfBulletMised);
 		Assert.Same(Hud.mTypeOfLife[0], Hud.mLifeCollection[0].texture);

@@ -63,7 +63,7 @@ public class MauserRifle : WeaponBaseClass
         RaycastHit hit = new RaycastHit();
       
         Ray ray = new Ray(WeaponsManager.Instance.mWeaponCamera.transform.position, WeaponsManager.Instance.mWeaponCamera.transform.forward);
-        Debug.DrawLine(ray.origin, ray.direction, Color.black, 500.0f);
+        Debug.DrawLine(ray.origin, ray.origin + ray.direction * 1000.0f, Color.black, 500.0f);
 
         if (Physics.Raycast(ray, out hit))
         {

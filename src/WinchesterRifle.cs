@@ -63,7 +63,7 @@ public class WinchesterRifle : WeaponBaseClass
 		PlayAudioSounds.Instance.playSound("Gun1Fire");
 		RaycastHit pHit=new RaycastHit();
 		Ray pRay=new Ray(WeaponsManager.Instance.mWeaponCamera.transform.position,WeaponsManager.Instance.mWeaponCamera.transform.forward);
-		Debug.DrawLine(pRay.origin, pRay.direction, Color.black,500);
+		Debug.DrawLine(pRay.origin, pRay.origin+pRay.direction*1000, Color.black,500);
 		if (Physics.Raycast(pRay,out pHit,Mathf.Infinity) )
 		{
 			

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 13: the weapon camera pans by tilt or joystick within its limits, and zoom steps by gun.
+// The weapon camera pans by tilt or joystick within its limits, and zoom steps by gun.
 public class AimingTests : PlayTest
 {
 	[Fact]

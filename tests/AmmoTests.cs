@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 14: the cartridge, its icon, the automatic reload and the reload popup.
+// The cartridge, its icon, the automatic reload and the reload popup.
 public class AmmoTests : PlayTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 11: the pool of animals, their lanes and walks, spawning by level, and the next level.
+// The pool of animals, their lanes and walks, spawning by level, and the next level.
 public class AnimalTests : PlayTest
 {
 	static int Out { get { return 10 - DucksManager.Instance.mArrNormalDucksPool.Count; } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 20: the pulsing day button, the bouncing video button and the animals walking in the menu.
+// The pulsing day button, the bouncing video button and the animals walking in the menu.
 public class DecorationTests : MenuTest
 {
 	[Fact]

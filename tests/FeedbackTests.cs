@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 19: the messages and points a shot leaves on the HUD, and the tap hint.
+// The messages and points a shot leaves on the HUD, and the tap hint.
 public class FeedbackTests : PlayTest
 {
 	[Fact]

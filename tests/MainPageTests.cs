@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 3 and 4: the main page, and the daily bonus behind its Play button.
+// The main page, and the daily bonus behind its Play button.
 public class MainPageTests : MenuTest
 {
 	static string[] Events()

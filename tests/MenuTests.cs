@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 5 to 10: the main menu's sliders, purchases, shops, settings and back key.
+// The main menu's sliders, purchases, shops, settings and back key.
 public class MenuTests : MenuTest
 {
 	static float Y(GameObject popUp) { return popUp.transform.position.y; }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 15 to 18: pause, revive, game over and the in-game shops.
+// Pause, revive, game over and the in-game shops.
 public class PopUpTests : PlayTest
 {
 	// Misses until the miss limit, which opens the revive popup 0.7 s after the pause.

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 2: GameDirector pauses the old scene, builds the next one paused, then swaps them.
+// GameDirector pauses the old scene, builds the next one paused, then swaps them.
 public class SceneSwitchTests : PlayTest
 {
 	[Fact]

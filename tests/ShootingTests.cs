@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 12: a hit kills the animal and pays for it, a miss costs a life; the recoil and the fire button
+// A hit kills the animal and pays for it, a miss costs a life; the recoil and the fire button
 // limit the rate of fire.
 public class ShootingTests : PlayTest
 {

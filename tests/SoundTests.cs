@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 21: effects and music follow the settings.
+// Effects and music follow the settings.
 public class SoundTests : GameTest
 {
 	[Fact]

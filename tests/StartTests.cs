@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 1: the first scene loads the loading screen, which signs in and asks for "GamePlay".
+// The first scene loads the loading screen, which signs in and asks for "GamePlay".
 public class StartTests : GameTest
 {
 	[Fact]

@@ -185,7 +185,7 @@ public class DuckBaseClass : MonoBehaviour
     /// The hit is ignored once the animal has stopped moving. This keeps a second shot on a falling
     /// body from spawning effects again.
     /// </summary>
-    public virtual void bulletHitTheDuck(int p)
+    public virtual void bulletHitTheDuck(int pShotType)
     {
         if (!mIsDuckInMovement)
         {

@@ -151,8 +151,8 @@ public class HudLayerItemsManager : GUIItemsManager {
 		}
 	}
 	
-	public void Kill(int p){
-		ShortTypeSelection._instance.InstanceShortTyp(p);
+	public void Kill(int pShotType){
+		ShortTypeSelection._instance.InstanceShortTyp(pShotType);
 		_MisedMsg.color=new Color(_MisedMsg.color.r,_MisedMsg.color.g,_MisedMsg.color.b,0.0f);
 	}
 	public void Mised() {

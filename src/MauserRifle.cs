@@ -69,7 +69,7 @@ public class MauserRifle : WeaponBaseClass
         {
 
           //  Assuime Hit Legg
-            int aBulletType = 1;
+            int shotType = 1;
             
             Transform animalTransform = GetAnimalNode(hit.transform);
             // Animals already hit are tagged "Killed", so shots on them count as misses.
@@ -78,12 +78,12 @@ public class MauserRifle : WeaponBaseClass
                 if (hit.collider.tag == "Head")
                 {
                     GameDirector.Instance._TotalHeadShoot++;
-                    aBulletType = 0;
+                    shotType = 0;
                 }
               
-                WeaponsManager.Instance.weaponFired(geDeerHitType.BodyShot, hit.point, animalTransform.GetComponent<DuckBaseClass>(),aBulletType);
+                WeaponsManager.Instance.weaponFired(geDeerHitType.BodyShot, hit.point, animalTransform.GetComponent<DuckBaseClass>(),shotType);
 
-                HudLayerItemsManager.mInstance.Kill(aBulletType);
+                HudLayerItemsManager.mInstance.Kill(shotType);
             }
             else
             {

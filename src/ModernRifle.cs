@@ -67,19 +67,19 @@ public class ModernRifle : WeaponBaseClass
 		Ray pRay=new Ray(WeaponsManager.Instance.mWeaponCamera.transform.position,WeaponsManager.Instance.mWeaponCamera.transform.forward);
 		if (Physics.Raycast(pRay,out pHit,Mathf.Infinity) )
 		{
-			int _RandamAniamlHead=1;
+			int shotType=1;
 			Transform AnimalSelected=GetAnimalNode(pHit.transform);
 			if(AnimalSelected.tag=="Animals")
 			{
 				if(pHit.collider.tag=="Head")
 				{
 					GameDirector.Instance._TotalHeadShoot++;
-					_RandamAniamlHead=0;
+					shotType=0;
 				}
-				HudLayerItemsManager.mInstance.Kill(_RandamAniamlHead);
+				HudLayerItemsManager.mInstance.Kill(shotType);
 				// The hit type is always BodyShot. Head versus body travels in the last argument,
 				// 0 for head and 1 for body.
-				WeaponsManager.Instance.weaponFired(geDeerHitType.BodyShot, pHit.point,AnimalSelected.GetComponent<DuckBaseClass>(),_RandamAniamlHead);
+				WeaponsManager.Instance.weaponFired(geDeerHitType.BodyShot, pHit.point,AnimalSelected.GetComponent<DuckBaseClass>(),shotType);
 			}
 			else
 			{

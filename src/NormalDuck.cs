@@ -149,7 +149,7 @@ public class NormalDuck : DuckBaseClass
 
         createDuckMovement(wavePoints);
     }
-    public override void bulletHitTheDuck(int p)
+    public override void bulletHitTheDuck(int pShotType)
     {
 
 
@@ -159,7 +159,7 @@ public class NormalDuck : DuckBaseClass
 
         GetComponent<Animation>().Play("Die");
         transform.GetComponent<Animation>()["Die"].speed = 1.5f;
-        base.bulletHitTheDuck(p);
+        base.bulletHitTheDuck(pShotType);
 
         // The Die flag makes sure coins and sound happen only once per animal.
         if (!Die)
@@ -167,7 +167,7 @@ public class NormalDuck : DuckBaseClass
             PlayAudioSounds.Instance.playSound(_emAnimalTyp + "");
 
 
-            GameDirector.Instance._CurrentAnimalPrice = GetCurentPrice(p);
+            GameDirector.Instance._CurrentAnimalPrice = GetCurentPrice(pShotType);
 
             // Add the coins when duck is killed
             GameDataManager._instances.SetTotalCoins(GameDirector.Instance._CurrentAnimalPrice);
@@ -179,14 +179,14 @@ public class NormalDuck : DuckBaseClass
     }
 
     /// <summary>
-    /// p is 0 for a head shot and 1 for a body shot. For example, environment 0 gives 30 + 1 * 10 =
-    /// 40 for a body shot, and a head shot adds 40 / 2 to make 60.
+    /// pShotType is 0 for a head shot and 1 for a body shot. For example, environment 0 gives
+    /// 30 + 1 * 10 = 40 for a body shot, and a head shot adds 40 / 2 to make 60.
     /// </summary>
-    int GetCurentPrice(int p)
+    int GetCurentPrice(int pShotType)
     { int CatNo = (-1 * GameDirector.Instance._ScreenChangedCountForEnv)+1;  
     
     int Price = 30 + CatNo * 10;
-        Price = Price + (Price * (1 - p)) /2;
+        Price = Price + (Price * (1 - pShotType)) /2;
 
         return Price;
          

@@ -68,19 +68,19 @@ public class SavageRifle : WeaponBaseClass
 		if (Physics.Raycast(pRay,out pHit,Mathf.Infinity) )
 		{
 			
-			int _RandamAniamlHead=1;
+			int shotType=1;
 			Transform AnimalSelected=GetAnimalNode(pHit.transform);
 			if(AnimalSelected.tag=="Animals")
 			{
 				if(pHit.collider.tag=="Head")
 				{
 					GameDirector.Instance._TotalHeadShoot++;	
-					_RandamAniamlHead=0;
+					shotType=0;
 				}
-				HudLayerItemsManager.mInstance.Kill(_RandamAniamlHead);
+				HudLayerItemsManager.mInstance.Kill(shotType);
 				// Passes 0 in the last argument for a Head collider and 1 otherwise. The hit type
 				// stays BodyShot.
-				WeaponsManager.Instance.weaponFired(geDeerHitType.BodyShot, pHit.point,AnimalSelected.GetComponent<DuckBaseClass>(),_RandamAniamlHead);
+				WeaponsManager.Instance.weaponFired(geDeerHitType.BodyShot, pHit.point,AnimalSelected.GetComponent<DuckBaseClass>(),shotType);
 			}
 			else
 			{

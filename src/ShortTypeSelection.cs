@@ -8,10 +8,10 @@ public class ShortTypeSelection : MonoBehaviour {
 	void Start () {
 		_instance=this;
 	}
-	public void InstanceShortTyp(int p)
+	public void InstanceShortTyp(int pShotType)
 	{
 		// 0 spawns the first prefab, and any other value spawns the second.
-		if(p==0)
+		if(pShotType==0)
 		Instantiate(ShortType[0]);
 		else
 		Instantiate(ShortType[1]);

@@ -153,12 +153,12 @@ public class WeaponsManager : MonoBehaviour
 	}
 	GameObject mCurrentWeapon;
 	
-	public void weaponFired(geDeerHitType pHitType,Vector3 pHitPoint,DuckBaseClass pDuckbaseClass,int p)
+	public void weaponFired(geDeerHitType pHitType,Vector3 pHitPoint,DuckBaseClass pDuckbaseClass,int pShotType)
 	{
 		if(pDuckbaseClass!=null)
 		{
 			v3BulletHitPoint = pHitPoint;
-			pDuckbaseClass.bulletHitTheDuck(p);
+			pDuckbaseClass.bulletHitTheDuck(pShotType);
 		}
 		else
 		{

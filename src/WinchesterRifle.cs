@@ -67,19 +67,19 @@ public class WinchesterRifle : WeaponBaseClass
 		if (Physics.Raycast(pRay,out pHit,Mathf.Infinity) )
 		{
 			
-			int _RandamAniamlHead=1;
+			int shotType=1;
 			Transform AnimalSelected=GetAnimalNode(pHit.transform);
 			if(AnimalSelected.tag=="Animals")
 			{
 				if(pHit.collider.tag=="Head")
 				{
 					GameDirector.Instance._TotalHeadShoot++;	
-					_RandamAniamlHead=0;
+					shotType=0;
 				}
 				// Unlike the other rifles, the animal is notified before the HUD kill. Head shots
 				// pass 0, body shots pass 1.
-				WeaponsManager.Instance.weaponFired(geDeerHitType.BodyShot, pHit.point,AnimalSelected.GetComponent<DuckBaseClass>(),_RandamAniamlHead);
-				HudLayerItemsManager.mInstance.Kill(_RandamAniamlHead);
+				WeaponsManager.Instance.weaponFired(geDeerHitType.BodyShot, pHit.point,AnimalSelected.GetComponent<DuckBaseClass>(),shotType);
+				HudLayerItemsManager.mInstance.Kill(shotType);
 			}
 			else
 			{

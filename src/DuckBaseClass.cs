@@ -263,7 +263,7 @@ public class DuckBaseClass : MonoBehaviour
 
             // The Lion mesh has three materials. Its extra two are hidden here, all at once, at
             // the end of the fade.
-            if (_emAnimalTyp + "" == "Lion")
+            if (_emAnimalTyp == eAnimalType.Lion)
             {
                 transform.GetChild(0).GetComponent<Renderer>().materials[1].shader = _AfterKillShader;
                 transform.GetChild(0).GetComponent<Renderer>().materials[2].shader = _AfterKillShader;

@@ -67,7 +67,7 @@ public class DucksManager : MonoBehaviour
     {
         mNumberOfDuckInCurrentLevel = 0;
         mNumberOfDuckInCurrentLevel++;
-        createDuck2();
+        createDuckNow();
     }
 
     public void DeerTextureControl()
@@ -97,7 +97,7 @@ public class DucksManager : MonoBehaviour
         mCreateDucksDelay = LevelManager._instances._CurrentTargetSpeed;
     }
 
-    private void createDuck2()
+    private void createDuckNow()
     {
         createNormalDuckFromPool();
         
@@ -208,7 +208,7 @@ public class DucksManager : MonoBehaviour
         // yet reached.
         if (LevelManager._instances._currentLevelUpLimit > mkilledDuck)
         {
-            createDuck2();
+            createDuckNow();
            
         }
 

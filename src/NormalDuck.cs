@@ -90,17 +90,17 @@ public class NormalDuck : DuckBaseClass
     /// Picks a free lane from 0 to 5 and marks it taken in the shared set. It keeps retrying while
     /// the chosen lane is occupied, so all six lanes must never be full at once.
     /// </summary>
-    int mYlevell()
+    int mTakeFreeYlevel()
     {
-        int s = Random.Range(0, 6);
-        if (DucksManager.mInstance.hDeerPresant.Add(s))
+        int ylevel = Random.Range(0, 6);
+        if (DucksManager.mInstance.hDeerPresant.Add(ylevel))
         {
-            return s;
+            return ylevel;
         }
 
         else
         {
-            return mYlevell();
+            return mTakeFreeYlevel();
         }
 
        
@@ -111,7 +111,7 @@ public class NormalDuck : DuckBaseClass
         // Restores the normal shader, because a pooled animal may still carry the after-kill
         // shader.
         transform.GetChild(0).GetComponent<Renderer>().material.shader = _InisialShader;
-        if (_emAnimalTyp + "" == "Lion")
+        if (_emAnimalTyp == eAnimalType.Lion)
         {
             transform.GetChild(0).GetComponent<Renderer>().materials[1].shader = _InisialShader;
             transform.GetChild(0).GetComponent<Renderer>().materials[2].shader = _InisialShader;
@@ -124,7 +124,7 @@ public class NormalDuck : DuckBaseClass
         Die = false;
         LegHit = 0;
         float xAXis = mDuckCreateBoundXaxis;
-        Ylevel = mYlevell();
+        Ylevel = mTakeFreeYlevel();
         float yAxis = mYxies[Ylevel];
         transform.rotation = Quaternion.identity;
         transform.Rotate(Vector3.up * 90);
@@ -183,9 +183,9 @@ public class NormalDuck : DuckBaseClass
     /// 30 + 1 * 10 = 40 for a body shot, and a head shot adds 40 / 2 to make 60.
     /// </summary>
     int GetCurentPrice(int pShotType)
-    { int CatNo = (-1 * GameDirector.Instance._ScreenChangedCountForEnv)+1;  
+    { int envNo = (-1 * GameDirector.Instance._ScreenChangedCountForEnv)+1;  
     
-    int Price = 30 + CatNo * 10;
+    int Price = 30 + envNo * 10;
         Price = Price + (Price * (1 - pShotType)) /2;
 
         return Price;

@@ -210,11 +210,11 @@ public class WeaponsManager : MonoBehaviour
 	{
 		// Sends every child DuckBaseClass running, then disables this manager, which stops the HUD
 		// bullet polling.
-		DuckBaseClass[] pGuns = this.GetComponentsInChildren<DuckBaseClass>();
-		foreach(DuckBaseClass pGun in pGuns)
+		DuckBaseClass[] ducks = this.GetComponentsInChildren<DuckBaseClass>();
+		foreach(DuckBaseClass duck in ducks)
 		{
 			
-			pGun.MakeRunDeer();
+			duck.MakeRunDeer();
 		}
 		this.enabled = false;
 	}

@@ -274,7 +274,6 @@ public class MainMenuItemsManager : GUIItemsManager
 		// The static Instance is overwritten by the newest menu, so it always points at the most
 		// recently awoken one.
 		MainMenuItemsManager.Instance = this;
-		LoadingScene loadingScene = UnityEngine.Object.FindObjectOfType<LoadingScene>();
 		ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Activate;
 	}
 
@@ -289,8 +288,8 @@ public class MainMenuItemsManager : GUIItemsManager
 		this._LoadingScreenForPlayArea.SetActive(false);
 		this.mSliderForEnvornment.GetComponent<GuiScroll>().enabled = false;
 		this.mSize = 5;
-		this.mfWidth = (float)Screen.width;
-		this.mfHeight = (float)Screen.height;
+		this.mfWidth = Screen.width;
+		this.mfHeight = Screen.height;
 		this.mCurrentSelectedGun = 1;
 		this.mSelectedEnvornment = 1;
 		this.mAllowSlider = true;
@@ -729,11 +728,9 @@ public class MainMenuItemsManager : GUIItemsManager
 				this.DisableAddMagzineBtn(true);
 				this.DisableAllButtons();
 				this._VideoAdsGui.SetActive(false);
-				int num;
 				// This is a post‑increment, so only the first Play tap ever starts the loading
 				// bar. Later taps still disable buttons but load nothing.
-				this.oneTym = (num = this.oneTym) + 1;
-				if (num == 0)
+				if (this.oneTym++ == 0)
 				{
 					this._LoadingScreenForPlayArea.SetActive(true);
 					this._LoadingPlayAreaObj.StartLoadingBar();
@@ -1400,54 +1397,54 @@ public class MainMenuItemsManager : GUIItemsManager
 	/// </summary>
 	private void moveTitle(GameObject gObj, float yPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = gObj.GetComponent<CMoveTo>();
-		CEaseExponential component2 = gObj.GetComponent<CEaseExponential>();
-		CCallFunc component3 = gObj.GetComponent<CCallFunc>();
-		CSequence component4 = gObj.GetComponent<CSequence>();
-		component.actionWith(gObj, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		CMoveTo moveTo = gObj.GetComponent<CMoveTo>();
+		CEaseExponential ease = gObj.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = gObj.GetComponent<CCallFunc>();
+		CSequence sequence = gObj.GetComponent<CSequence>();
+		moveTo.actionWith(gObj, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 	}
 
 	private void movePurchaseGunPopUpTo(float yPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = this.mPurchasePopUp.GetComponent<CMoveTo>();
-		CEaseExponential component2 = this.mPurchasePopUp.GetComponent<CEaseExponential>();
-		CCallFunc component3 = this.mPurchasePopUp.GetComponent<CCallFunc>();
-		CSequence component4 = this.mPurchasePopUp.GetComponent<CSequence>();
-		component.actionWith(this.mPurchasePopUp, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		CMoveTo moveTo = this.mPurchasePopUp.GetComponent<CMoveTo>();
+		CEaseExponential ease = this.mPurchasePopUp.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = this.mPurchasePopUp.GetComponent<CCallFunc>();
+		CSequence sequence = this.mPurchasePopUp.GetComponent<CSequence>();
+		moveTo.actionWith(this.mPurchasePopUp, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 	}
 
 	private void SlideGunArry(float xPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = this.mGunArry.GetComponent<CMoveTo>();
-		CEaseExponential component2 = this.mGunArry.GetComponent<CEaseExponential>();
-		CCallFunc component3 = this.mGunArry.GetComponent<CCallFunc>();
-		CSequence component4 = this.mGunArry.GetComponent<CSequence>();
+		CMoveTo moveTo = this.mGunArry.GetComponent<CMoveTo>();
+		CEaseExponential ease = this.mGunArry.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = this.mGunArry.GetComponent<CCallFunc>();
+		CSequence sequence = this.mGunArry.GetComponent<CSequence>();
 		// The gun array moves by xPos relative to its current x, while y is fixed at 0.55.
-		component.actionWith(this.mGunArry, new Vector2(this.mGunArry.transform.position.x + xPos, 0.55f), 0.1f);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		moveTo.actionWith(this.mGunArry, new Vector2(this.mGunArry.transform.position.x + xPos, 0.55f), 0.1f);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 		Debug.Log(this.isGunEnabled(this.mCurrentSelectedGun) + "Selected Gun Status" + this.mCurrentSelectedGun);
 		if (this.isGunEnabled(this.mCurrentSelectedGun))
 		{
@@ -1463,111 +1460,111 @@ public class MainMenuItemsManager : GUIItemsManager
 
 	private void moveSettingPopUpTo(float yPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = this.mSettingPopUp.GetComponent<CMoveTo>();
-		CEaseExponential component2 = this.mSettingPopUp.GetComponent<CEaseExponential>();
-		CCallFunc component3 = this.mSettingPopUp.GetComponent<CCallFunc>();
-		CSequence component4 = this.mSettingPopUp.GetComponent<CSequence>();
-		component.actionWith(this.mSettingPopUp, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		CMoveTo moveTo = this.mSettingPopUp.GetComponent<CMoveTo>();
+		CEaseExponential ease = this.mSettingPopUp.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = this.mSettingPopUp.GetComponent<CCallFunc>();
+		CSequence sequence = this.mSettingPopUp.GetComponent<CSequence>();
+		moveTo.actionWith(this.mSettingPopUp, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 	}
 
 	private void moveBuyCoinsPopUpTo(float yPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = this.mBuyCoinsPopUp.GetComponent<CMoveTo>();
-		CEaseExponential component2 = this.mBuyCoinsPopUp.GetComponent<CEaseExponential>();
-		CCallFunc component3 = this.mBuyCoinsPopUp.GetComponent<CCallFunc>();
-		CSequence component4 = this.mBuyCoinsPopUp.GetComponent<CSequence>();
-		component.actionWith(this.mBuyCoinsPopUp, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		CMoveTo moveTo = this.mBuyCoinsPopUp.GetComponent<CMoveTo>();
+		CEaseExponential ease = this.mBuyCoinsPopUp.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = this.mBuyCoinsPopUp.GetComponent<CCallFunc>();
+		CSequence sequence = this.mBuyCoinsPopUp.GetComponent<CSequence>();
+		moveTo.actionWith(this.mBuyCoinsPopUp, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 	}
 
 	private void moveGunSliderToUp(float yPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = this.mSliderForGun.GetComponent<CMoveTo>();
-		CEaseExponential component2 = this.mSliderForGun.GetComponent<CEaseExponential>();
-		CCallFunc component3 = this.mSliderForGun.GetComponent<CCallFunc>();
-		CSequence component4 = this.mSliderForGun.GetComponent<CSequence>();
-		component.actionWith(this.mSliderForGun, new Vector2(this.mSliderForGun.transform.position.x, yPos), this.purchasePopUpAnimationSpeed);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		CMoveTo moveTo = this.mSliderForGun.GetComponent<CMoveTo>();
+		CEaseExponential ease = this.mSliderForGun.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = this.mSliderForGun.GetComponent<CCallFunc>();
+		CSequence sequence = this.mSliderForGun.GetComponent<CSequence>();
+		moveTo.actionWith(this.mSliderForGun, new Vector2(this.mSliderForGun.transform.position.x, yPos), this.purchasePopUpAnimationSpeed);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 	}
 
 	private void moveEnvornMentSliderToUp(float yPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = this.mSliderForEnvornment.GetComponent<CMoveTo>();
-		CEaseExponential component2 = this.mSliderForEnvornment.GetComponent<CEaseExponential>();
-		CCallFunc component3 = this.mSliderForEnvornment.GetComponent<CCallFunc>();
-		CSequence component4 = this.mSliderForEnvornment.GetComponent<CSequence>();
-		component.actionWith(this.mSliderForEnvornment, new Vector2(this.mSliderForEnvornment.transform.position.x, yPos), this.purchasePopUpAnimationSpeed);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		CMoveTo moveTo = this.mSliderForEnvornment.GetComponent<CMoveTo>();
+		CEaseExponential ease = this.mSliderForEnvornment.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = this.mSliderForEnvornment.GetComponent<CCallFunc>();
+		CSequence sequence = this.mSliderForEnvornment.GetComponent<CSequence>();
+		moveTo.actionWith(this.mSliderForEnvornment, new Vector2(this.mSliderForEnvornment.transform.position.x, yPos), this.purchasePopUpAnimationSpeed);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 	}
 
 	private void moveLowBalanceMsgPopUpTo(float yPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = this.mLowBalanceMsgPopUp.GetComponent<CMoveTo>();
-		CEaseExponential component2 = this.mLowBalanceMsgPopUp.GetComponent<CEaseExponential>();
-		CCallFunc component3 = this.mLowBalanceMsgPopUp.GetComponent<CCallFunc>();
-		CSequence component4 = this.mLowBalanceMsgPopUp.GetComponent<CSequence>();
-		component.actionWith(this.mLowBalanceMsgPopUp, new Vector2(0.5113928f, yPos), this.purchasePopUpAnimationSpeed);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		CMoveTo moveTo = this.mLowBalanceMsgPopUp.GetComponent<CMoveTo>();
+		CEaseExponential ease = this.mLowBalanceMsgPopUp.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = this.mLowBalanceMsgPopUp.GetComponent<CCallFunc>();
+		CSequence sequence = this.mLowBalanceMsgPopUp.GetComponent<CSequence>();
+		moveTo.actionWith(this.mLowBalanceMsgPopUp, new Vector2(0.5113928f, yPos), this.purchasePopUpAnimationSpeed);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 	}
 
 	private void moveBuyMagazinePopUpTo(float yPos, CCallFunc.CallBack moveCompletedCallBack, EaseType easeType)
 	{
-		CMoveTo component = this.mBuyMagazinePopUp.GetComponent<CMoveTo>();
-		CEaseExponential component2 = this.mBuyMagazinePopUp.GetComponent<CEaseExponential>();
-		CCallFunc component3 = this.mBuyMagazinePopUp.GetComponent<CCallFunc>();
-		CSequence component4 = this.mBuyMagazinePopUp.GetComponent<CSequence>();
-		component.actionWith(this.mBuyMagazinePopUp, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
-		component2.actionWithAction(component, easeType);
-		component3.actionWithCallBack(moveCompletedCallBack);
-		component4.actionWithActions(new CAction[]
+		CMoveTo moveTo = this.mBuyMagazinePopUp.GetComponent<CMoveTo>();
+		CEaseExponential ease = this.mBuyMagazinePopUp.GetComponent<CEaseExponential>();
+		CCallFunc callFunc = this.mBuyMagazinePopUp.GetComponent<CCallFunc>();
+		CSequence sequence = this.mBuyMagazinePopUp.GetComponent<CSequence>();
+		moveTo.actionWith(this.mBuyMagazinePopUp, new Vector2(0.5f, yPos), this.purchasePopUpAnimationSpeed);
+		ease.actionWithAction(moveTo, easeType);
+		callFunc.actionWithCallBack(moveCompletedCallBack);
+		sequence.actionWithActions(new CAction[]
 		{
-			component2,
-			component3
+			ease,
+			callFunc
 		});
-		component4.runAction();
+		sequence.runAction();
 	}
 
 	private void fadeAlphaLayerTo(float alpha, EaseType easeType)
 	{
-		CChangeColorGUITexture component = this.mAlphaLayer.GetComponent<CChangeColorGUITexture>();
-		component.actionWith(this.mAlphaLayer, new Color(1f, 1f, 1f, alpha), this.purchasePopUpAnimationSpeed);
-		component.runAction();
+		CChangeColorGUITexture fade = this.mAlphaLayer.GetComponent<CChangeColorGUITexture>();
+		fade.actionWith(this.mAlphaLayer, new Color(1f, 1f, 1f, alpha), this.purchasePopUpAnimationSpeed);
+		fade.runAction();
 	}
 
 	private void unlockCurrentSelectedGun()

@@ -71,8 +71,8 @@ public class BuyCoinPupUp : GUIItemsManager
 	/// 1 reopens the magazine popup and 2 reopens revive; anything else just restores the HUD coin
 	/// button. The marker is always cleared so a later close does not reopen a stale popup.
 	/// </summary>
-	private void mNextSceenToLoad ( int a ){
-		switch ( a ){
+	private void mNextSceenToLoad ( int pNextPopUp ){
+		switch ( pNextPopUp ){
 		case 1 : PopUpScreenManager.Instance.loadPurchgeMagazinePupUp() ;
 			break ;
 		case 2 : PopUpScreenManager.Instance.loadGameRevivePopUp() ;

@@ -15,8 +15,8 @@ public class DailyBonusItemManager : GUIItemsManager
 	public Texture2D[] _StatesOfBonus;
 	public int[] _DayWiseBonus;
 
-	private Vector3 pTemp;
-	private GameObject go;
+	private Vector3 mOriginalScale;
+	private GameObject mPulsingDay;
 	private int mCurrentDay;
 	private bool CheakAniAllow;
 	private GameObject mCheakGameObject;
@@ -26,9 +26,9 @@ public class DailyBonusItemManager : GUIItemsManager
 		Init();
 		// A loading scene left over from startup is torn down here. The short delay lets this
 		// frame finish before its root is destroyed.
-		LoadingScene Loaded=GameObject.FindObjectOfType<LoadingScene>();	
-		if(Loaded!=null){
-			GameObject.Destroy(Loaded.transform.root.gameObject,0.1f);
+		LoadingScene loadingScene=GameObject.FindObjectOfType<LoadingScene>();	
+		if(loadingScene!=null){
+			GameObject.Destroy(loadingScene.transform.root.gameObject,0.1f);
 		}
 
 		// Index into the day buttons, 0..5. A stored day of 8 maps to 2.
@@ -42,19 +42,19 @@ public class DailyBonusItemManager : GUIItemsManager
 	}
 	/// <summary>
 	/// With pStatus true, this adds a PingPongAni to the day's background and saves its original
-	/// scale. With false, it stops the pulse and restores that scale. The false case relies on go
-	/// and pTemp from an earlier true call.
+	/// scale. With false, it stops the pulse and restores that scale. The false case relies on
+	/// mPulsingDay and mOriginalScale from an earlier true call.
 	/// </summary>
 	private void mAnimateBttn(int pBttn,bool pStatus){
 		if(pStatus){
-			go=GameObject.Find("Day"+(pBttn+1)+"Bg");
+			mPulsingDay=GameObject.Find("Day"+(pBttn+1)+"Bg");
 
-				go.AddComponent<PingPongAni>();
-			pTemp=go.transform.localScale;
+				mPulsingDay.AddComponent<PingPongAni>();
+			mOriginalScale=mPulsingDay.transform.localScale;
 		}
 		else{
 			GameObject.Find("Day"+(pBttn+1)+"Bg").GetComponent<PingPongAni>().enabled=false;
-			go.transform.localScale=pTemp;
+			mPulsingDay.transform.localScale=mOriginalScale;
 		}
 		
 	}

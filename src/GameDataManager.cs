@@ -72,7 +72,7 @@ public class GameDataManager : MonoBehaviour {
 		PlayerPrefs.SetFloat("AccelerationBarXaxis",Xaxis);
 	}
 	
-	public float GetccelerationBar()
+	public float GetAccelerationBar()
 	{
 		return PlayerPrefs.GetFloat("AccelerationBarXaxis");
 	}

@@ -32,7 +32,7 @@ public class GuiScroll : MonoBehaviour {
 
 	private bool  mbIsMouseDown;
 
-	private float  miMaxDistance=0.05f;
+	private float  mfMaxDistance=0.05f;
 
 	private MainMenuItemsManager mMainMenuObj;
 
@@ -82,9 +82,9 @@ public class GuiScroll : MonoBehaviour {
 
 				if (mfDiff > 0)
 				{
-					// Drags shorter than miMaxDistance (0.05) change no page but still snap back
+					// Drags shorter than mfMaxDistance (0.05) change no page but still snap back
 					// to the current slot.
-					if (mfDiff >= miMaxDistance)
+					if (mfDiff >= mfMaxDistance)
 					{
 
 						// Dragging right moves toward page 0, which is the first page.
@@ -109,7 +109,7 @@ public class GuiScroll : MonoBehaviour {
 				}
 				else
 				{
-					if (mfDiff <= -miMaxDistance)
+					if (mfDiff <= -mfMaxDistance)
 					{
 
 						// Strict check keeps the page index above -_TotalScreen, so the last page
@@ -205,8 +205,8 @@ public class GuiScroll : MonoBehaviour {
 		mbIsMove = true;
 		mfTimeCount = 0;
 		// Speed scales with drag length, so a 0.1 unit drag with _Speed 10 finishes in one second;
-		// drags shorter than miMaxDistance, a tap among them, snap back as one of miMaxDistance.
-		mfSetSpeed = _Speed * Mathf.Max (Mathf.Abs (mfDiff), miMaxDistance);
+		// drags shorter than mfMaxDistance, a tap among them, snap back as one of mfMaxDistance.
+		mfSetSpeed = _Speed * Mathf.Max (Mathf.Abs (mfDiff), mfMaxDistance);
 
 	}
 

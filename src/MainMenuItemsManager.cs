@@ -342,14 +342,14 @@ public class MainMenuItemsManager : GUIItemsManager
 		this._PopUpCamera = this.mcam.GetComponent<Camera>();
 		// A stored value of exactly 0 counts as never set and is replaced by 0.4. As a result, a
 		// real setting of 0 cannot persist.
-		if (GameDataManager._instances.GetccelerationBar() == 0f)
+		if (GameDataManager._instances.GetAccelerationBar() == 0f)
 		{
 			this.newMousePos = 0.4f;
 			GameDataManager._instances.SetAccelerationBar(this.newMousePos);
 		}
 		else
 		{
-			this.newMousePos = GameDataManager._instances.GetccelerationBar();
+			this.newMousePos = GameDataManager._instances.GetAccelerationBar();
 		}
 		this._gameObject = GameObject.Find("Water00");
 		// The bar's x position is the sensitivity value itself, in normalized screen units (0..1).

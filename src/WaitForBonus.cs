@@ -76,10 +76,10 @@ public class WaitForBonus : MonoBehaviour
    	void SetTimeDifferenceSinceLastVisit(long tDiff)
 	{
 		// This is 172800 seconds, two days. An absence this long resets the day streak.
-		long oneDay=86400*2;
+		long twoDays=86400*2;
 		
 		
-		if(tDiff>=oneDay){
+		if(tDiff>=twoDays){
 			PlayerPrefs.SetInt("Day",0);
 		mReSetDay=true;
 		

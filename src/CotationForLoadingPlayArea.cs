@@ -8,7 +8,7 @@ public static class CotationForLoadingPlayArea {
 									"You will lose one energy when you missed a shot"};
 	public static string GetCotation(int pCotationNo)
 	{
-		return AllCotation[Random.Range(0,5)];
+		return AllCotation[Random.Range(0,AllCotation.Length)];
 	}
 
 	private static string ParsingCorrentCotation(string pCurrentString)

@@ -328,10 +328,10 @@ public class HudLayerItemsManager : GUIItemsManager {
 	
     private void animateReloadText () {
     	
-		Vector2 temp=mReloadTextImage.transform.localScale;
-		CScaleTo actionForScale1=CScaleTo.create(mReloadTextImage.gameObject,mReloadTextImage.gameObject,temp*1.5f,0.3f);
-		CScaleTo actionForScale2=CScaleTo.create(mReloadTextImage.gameObject,mReloadTextImage.gameObject,temp*1f,0.3f);
-		CSequence  actionForSequence= CSequence.create(mReloadTextImage.gameObject,actionForScale1,actionForScale2);
+		Vector2 baseScale=mReloadTextImage.transform.localScale;
+		CScaleTo scaleUpAction=CScaleTo.create(mReloadTextImage.gameObject,mReloadTextImage.gameObject,baseScale*1.5f,0.3f);
+		CScaleTo scaleDownAction=CScaleTo.create(mReloadTextImage.gameObject,mReloadTextImage.gameObject,baseScale*1f,0.3f);
+		CSequence  actionForSequence= CSequence.create(mReloadTextImage.gameObject,scaleUpAction,scaleDownAction);
 		// A count of -1 repeats the 1.5x pulse for the life of the object.
 		CRepeat _repeat=CRepeat.create(mReloadTextImage.gameObject,actionForSequence,-1);
 		_repeat.runAction();
